@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class InventoryUI : MonoBehaviour
+{
+    public Transform invSlots;
+
+    public InventorySlot[] slots;
+
+    public Missions[] missionList;
+
+    public Collecting collect;
+
+    public GameObject empty;
+
+    public void giveItems(string tag)
+    {
+        // Slot i is paired with item i, so slots must have at least as many entries as colItems.
+        for(int i = 0; i < Inventory.colItems.Count; i++)
+        {
+            if(Inventory.colItems[i].tag == tag)
+            {
+                for(int ist = 0; ist < Inventory.colItems[i].GetComponent<Missions>().TotalnumOfItems; ist++)
+                {
+               
+                slots[i].itemNum = ist+1;
+                Debug.Log(empty);
+                // Child ist of empty gives the picture for each part of the mission; empty needs
+                // at least TotalnumOfItems children.
+                slots[i].oldItem = empty.transform.GetChild(ist).gameObject;
+                slots[i].oldItem.SetActive(true);
+              
+                slots[i].oldIcon.sprite = slots[i].oldItem.GetComponent<SpriteRenderer>().sprite;
+                // Called once per loop pass, so each pass starts the mission again and spawns
+                // TotalnumOfItems more collectables.
+                Inventory.colItems[i].GetComponent<Missions>().startMission();
+                }
+
+                slots[i].item = Inventory.colItems[i].GetComponent<Missions>().player.FinishedTask ? empty : Inventory.colItems[i];
+            }
+        }
+    }
+
+    public void endRemove()
+    {
+        for(int i = 0; i < Inventory.colItems.Count; i++)
+            {
+                // Removing inside this forward loop shifts later items down one index, so the item
+                // after a removed one is skipped this pass.
+                if(Inventory.colItems[i].tag == "Finished")
+                {
+                    Inventory.instance.numOfMissionsDone++;
+
+                     this.slots[i].clearSlot();
+
+                    Inventory.instance.remove(Inventory.colItems[i]);
+
+                   
+
+                   
+                }
+            }
+    }
+
+}
