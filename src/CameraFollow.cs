@@ -11,4 +11,8 @@ public class CameraFollow : MonoBehaviour
 
     public Vector3 offset;
     
+    void LateUpdate()
+    {
+        transform.position = Vector3.Lerp(transform.position, target.position + offset, smoothSpeed);
+    }
 }

@@ -23,6 +23,11 @@ public class DialogueSystem : MonoBehaviour
     public bool Talking => currentDialogue != null;
     Dialogue currentDialogue;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public bool StartDialogue(Dialogue dialogue)
     {
         // Only one dialogue at a time; a second request is refused and returns false.
@@ -43,6 +48,7 @@ public class DialogueSystem : MonoBehaviour
     }
     IEnumerator DialoguePrompt(string content)
     {
+        Debug.Log(currentDialogue.Name + ": " + content);
         yield return   null;
 
     }

@@ -57,8 +57,7 @@ public class Inventory : MonoBehaviour
                 onItemChangedCallback.Invoke();
             }
 
-            // The totem appears only when exactly 6 missions are done, and this check runs only on
-            // a successful add.
+            // The totem appears only when exactly 6 missions are done.
             checkFin();
             return true;
         }

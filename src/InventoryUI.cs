@@ -12,6 +12,19 @@ public class InventoryUI : MonoBehaviour
 
     public GameObject empty;
 
+    void Start()
+    {
+        Inventory.instance.onItemChangedCallback += updateUI;
+    }
+
+    void updateUI()
+    {
+        for(int i = 0; i < Inventory.colItems.Count; i++)
+        {
+            slots[i].addItem(Inventory.colItems[i]);
+        }
+    }
+
     public void giveItems(string tag)
     {
         // Slot i is paired with item i, so slots must have at least as many entries as colItems.
@@ -30,10 +43,8 @@ public class InventoryUI : MonoBehaviour
                 slots[i].oldItem.SetActive(true);
               
                 slots[i].oldIcon.sprite = slots[i].oldItem.GetComponent<SpriteRenderer>().sprite;
-                // Called once per loop pass, so each pass starts the mission again and spawns
-                // TotalnumOfItems more collectables.
-                Inventory.colItems[i].GetComponent<Missions>().startMission();
                 }
+                Inventory.colItems[i].GetComponent<Missions>().startMission();
 
                 slots[i].item = Inventory.colItems[i].GetComponent<Missions>().player.FinishedTask ? empty : Inventory.colItems[i];
             }
@@ -42,10 +53,8 @@ public class InventoryUI : MonoBehaviour
 
     public void endRemove()
     {
-        for(int i = 0; i < Inventory.colItems.Count; i++)
+        for(int i = Inventory.colItems.Count - 1; i >= 0; i--)
             {
-                // Removing inside this forward loop shifts later items down one index, so the item
-                // after a removed one is skipped this pass.
                 if(Inventory.colItems[i].tag == "Finished")
                 {
                     Inventory.instance.numOfMissionsDone++;
@@ -59,6 +68,7 @@ public class InventoryUI : MonoBehaviour
                    
                 }
             }
+        Inventory.instance.checkFin();
     }
 
 }

@@ -10,10 +10,18 @@ public class StartCutScene : MonoBehaviour
     public EndOfGame eog;
 
     /// <summary>
-    /// A coroutine Start that only waits one frame.
+    /// A coroutine Start that waits one frame, then plays each dialogue in turn.
     /// </summary>
     IEnumerator Start()
     {   
         yield return null;
+        foreach (Dialogue d in dialogue)
+        {
+            DialogueSystem.Instance.StartDialogue(d);
+            while (DialogueSystem.Instance.Talking)
+            {
+                yield return null;
+            }
+        }
     }
 }
