@@ -115,6 +115,7 @@ public class GameTests
         scene.notes[2].give();
         scene.ui.endRemove();
         Assert.Equal(2, scene.inventory.numOfMissionsDone);
+        Assert.All(scene.ui.slots.Take(2), s => Assert.Null(s.item));
         Assert.Equal(scene.missions[2].gameObject, Inventory.colItems.Single());
     }
 
