@@ -32,14 +32,14 @@ public class InventoryUI : MonoBehaviour
         {
             if(Inventory.colItems[i].tag == tag)
             {
-                for(int ist = 0; ist < Inventory.colItems[i].GetComponent<Missions>().TotalnumOfItems; ist++)
+                for(int part = 0; part < Inventory.colItems[i].GetComponent<Missions>().TotalnumOfItems; part++)
                 {
                
-                slots[i].itemNum = ist+1;
+                slots[i].itemNum = part+1;
                 Debug.Log(empty);
-                // Child ist of empty gives the picture for each part of the mission; empty needs
+                // Child number part of empty gives the picture for that part of the mission; empty needs
                 // at least TotalnumOfItems children.
-                slots[i].oldItem = empty.transform.GetChild(ist).gameObject;
+                slots[i].oldItem = empty.transform.GetChild(part).gameObject;
                 slots[i].oldItem.SetActive(true);
               
                 slots[i].oldIcon.sprite = slots[i].oldItem.GetComponent<SpriteRenderer>().sprite;
